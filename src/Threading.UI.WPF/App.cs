@@ -1,0 +1,6 @@
+namespace Threading.UI.WPF
+{
+    public partial class App
+    {
+    }
+}
