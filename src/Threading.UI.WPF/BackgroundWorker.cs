@@ -41,7 +41,8 @@ namespace Threading.UI.WPF
         // Called from the UI:
         private void btnGo_Click(object sender, RoutedEventArgs e)
         {
-            worker.RunWorkerAsync(100);
+            if (!worker.IsBusy)
+                worker.RunWorkerAsync(100);
         }
     }
 }
