@@ -23,9 +23,9 @@ namespace Threading.UI.WPF
                     // delegate that WILL be executed on the UI thread:
                     if (!txtResults.CheckAccess())
                     {
-                        ThreadPool.QueueUserWorkItem((waitCB) =>
+                        ThreadPool.QueueUserWorkItem((stateInfo) =>
                         {
-                            var state = (int)waitCB;
+                            var state = (int)stateInfo;
                             this.Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)(() => txtResults.Text += string.Format("processing {0}\r\n", state.ToString())));
                         }, i);
                         
